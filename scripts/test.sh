@@ -1,0 +1,10 @@
+#!/usr/bin/env bash
+# Installs what is missing, builds, starts PostgreSQL and the SQL Server stand-in, runs the tests under Mono and Xvfb.
+set -e
+cd "$(dirname "$0")/.."
+bash scripts/install.sh
+dotnet build POS.sln -v q -nologo -clp:ErrorsOnly
+bash scripts/db.sh
+bash scripts/standin.sh
+export MONO_IOMAP=all
+xvfb-run -a dotnet test POS.sln --no-build -v q -nologo
