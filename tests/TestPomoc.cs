@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Albeno.Windows.Controls.HubieDialogs;
+using BibliotekaKlasa.BazneKlase;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]

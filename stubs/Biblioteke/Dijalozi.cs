@@ -3,7 +3,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Albeno.Windows.Controls.HubieDialogs
+namespace BibliotekaKlasa.BazneKlase
 {
     public class PorukaForma : Form
     {
@@ -37,6 +37,12 @@ namespace Albeno.Windows.Controls.HubieDialogs
             return b;
         }
     }
+
+}
+
+namespace Albeno.Windows.Controls.HubieDialogs
+{
+    using BibliotekaKlasa.BazneKlase;
 
     public class PorukaDlg
     {
