@@ -1,0 +1,1 @@
+-- The exchange database (HubiePos_Razmena); its tables come from the screens' own files in this folder.
