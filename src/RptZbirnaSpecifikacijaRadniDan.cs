@@ -15,7 +15,6 @@ using RControls.UI.Controls.WPrintButtonsVertical;
 using RControls.UI.Controls.WPrintSelection;
 using BibliotekaKlasa.BazneKlase;
 using System.Globalization;
-using pExcel = Microsoft.Office.Interop.Excel;
 using BFunc = BazneKlase.BazneFunkcije;
 
 namespace POS

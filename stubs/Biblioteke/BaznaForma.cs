@@ -69,6 +69,7 @@ namespace BazneKlase
         public BibliotekaKlasa.EpH_Export EXPORT = new BibliotekaKlasa.EpH_Export();
         public BibliotekaKlasa.EpH_Layout LAYOUT = new BibliotekaKlasa.EpH_Layout();
         public BibliotekaKlasa.EpH_Headers EpH_HEADERS = new BibliotekaKlasa.EpH_Headers();
+        public DataGrid pAktivniGrid = new DataGrid();
 
         [DefaultValue(0)]
         public int pIdLexeme { get; set; }

@@ -56,7 +56,7 @@ namespace BibliotekaKlasa
         // The form is read-only for the user when his access level is below the level the form asks for editing.
         public static bool meDaLiOgranicenje(int idForme)
         {
-            return BazneKlase.Setuj.pNivoPristupaKorisnika < BazneKlase.Setuj.pNivoPristupaKorisnikaZaIzmenuPodataka;
+            return global::BazneKlase.Setuj.pNivoPristupaKorisnika < global::BazneKlase.Setuj.pNivoPristupaKorisnikaZaIzmenuPodataka;
         }
     }
 }
