@@ -28,6 +28,7 @@ namespace POS.Tests
 				f.Show();
 				Application.DoEvents();
 				WConsult oj = P<WConsult>(f, "konsOrgJed");
+				oj.wCheckBox1.Checked = false;
 				oj.wEditBox1.Text = "101";
 				f.ValidateChildren();
 				P<RControls.UI.Controls.WEditBox>(f, "wDatum").Text = "02.03.2026";
@@ -38,7 +39,7 @@ namespace POS.Tests
 				Assert.Contains("Besplatni računi po organizacionim jedinicama", tekst);
 				Assert.Contains("Na dan: 02.03.2026", tekst);
 				Assert.Contains("[101] Prodavnica Centar", tekst);
-				Assert.Contains("Sortiranje : Naziv artikla", tekst);
+				Assert.Matches(@"Sortiranje :\s+Naziv artikla", tekst);
 				int[] mesta = { tekst.IndexOf("Čokolada 100g"), tekst.IndexOf("Hleb beli 500g"), tekst.IndexOf("Mleko 1l"), tekst.IndexOf("Voda 1,5l") };
 				Assert.True(mesta[0] > 0 && mesta[0] < mesta[1] && mesta[1] < mesta[2] && mesta[2] < mesta[3], tekst);
 				Assert.DoesNotContain("Sok od jabuke", tekst);

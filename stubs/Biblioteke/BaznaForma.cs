@@ -87,6 +87,22 @@ namespace BazneKlase
             base.OnLoad(e);
         }
 
+        // Mono lays out a grid's fill columns only when the grid lays itself out after the designer's ResumeLayout(false).
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            RasporediGridove(this);
+        }
+
+        static void RasporediGridove(Control roditelj)
+        {
+            foreach (Control c in roditelj.Controls)
+            {
+                if (c is DataGridView) c.PerformLayout();
+                RasporediGridove(c);
+            }
+        }
+
         public string GetTextLekseme(int id) { return BazneFunkcije.bfMojCaption(id.ToString()); }
         public string GetTekstPoruke(int id) { return BazneFunkcije.dajTextPoruke(id.ToString()); }
 
