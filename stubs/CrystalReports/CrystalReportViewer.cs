@@ -15,6 +15,7 @@ namespace CrystalDecisions.Windows.Forms
 			prikaz.Name = "prikaz";
 			prikaz.Multiline = true;
 			prikaz.ReadOnly = true;
+			prikaz.BackColor = System.Drawing.SystemColors.Window;
 			prikaz.WordWrap = false;
 			prikaz.ScrollBars = ScrollBars.Both;
 			prikaz.Dock = DockStyle.Fill;

@@ -14,7 +14,7 @@ namespace CrystalDecisions.CrystalReports.Engine
 {
 	public class FormulaFieldDefinition
 	{
-		public FormulaFieldDefinition(string name) { Name = name; Text = ""; }
+		internal FormulaFieldDefinition(string name) { Name = name; Text = ""; }
 		public string Name { get; private set; }
 		public string Text { get; set; }
 
@@ -35,8 +35,6 @@ namespace CrystalDecisions.CrystalReports.Engine
 	{
 		private readonly List<FormulaFieldDefinition> polja = new List<FormulaFieldDefinition>();
 		internal void Add(string name) { if (polja.All(f => f.Name != name)) polja.Add(new FormulaFieldDefinition(name)); }
-		public int Count { get { return polja.Count; } }
-		public FormulaFieldDefinition this[int index] { get { return polja[index]; } }
 		// As in the engine, a name the report does not define fails.
 		public FormulaFieldDefinition this[string name]
 		{
@@ -178,36 +176,51 @@ namespace CrystalDecisions.CrystalReports.Engine
 
 		internal static Font Font() { return new Font(FontFamily.GenericMonospace, 9f); }
 
-		// Prints the same rendering as the viewer shows; pages 0..0 mean every page.
+		// Prints the same rendering as the viewer shows, the font made smaller when the widest line would not fit; pages 0..0 mean every page.
 		public void PrintToPrinter(int nCopies, bool collated, int startPageN, int endPageN)
 		{
 			List<string> redovi = Render();
+			Font font = null;
 			using (var doc = new PrintDocument())
-			using (Font font = Font())
 			{
 				if (!string.IsNullOrEmpty(printOptions.PrinterName)) doc.PrinterSettings.PrinterName = printOptions.PrinterName;
 				doc.PrinterSettings.Copies = (short)Math.Max(1, nCopies);
 				doc.PrinterSettings.Collate = collated;
 				if (printOptions.PaperOrientation != PaperOrientation.DefaultPaperOrientation)
-					doc.DefaultPageSettings.Landscape = printOptions.PaperOrientation == PaperOrientation.Landscape;
+				{
+					bool polozeno = printOptions.PaperOrientation == PaperOrientation.Landscape;
+					doc.DefaultPageSettings.Landscape = polozeno;
+					doc.QueryPageSettings += (s, e) => e.PageSettings.Landscape = polozeno;
+				}
 				int strana = 0;
 				doc.PrintPage += (s, e) =>
 				{
-					float visina = font.GetHeight(e.Graphics);
-					int poStrani = Math.Max(1, (int)(e.MarginBounds.Height / visina) - podnozje.Count - 1);
+					// Points, not the default 1/100 inch: Mono's printer graphics place text right only so.
+					Graphics g = e.Graphics;
+					g.PageUnit = GraphicsUnit.Point;
+					var m = new RectangleF(e.MarginBounds.X * 0.72f, e.MarginBounds.Y * 0.72f, e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
+					if (font == null)
+					{
+						font = Font();
+						float sirina = redovi.Select(l => g.MeasureString(l, font).Width).DefaultIfEmpty(0).Max();
+						if (sirina > m.Width) { Font f = font; font = new Font(f.FontFamily, f.Size * m.Width / sirina); f.Dispose(); }
+					}
+					float visina = font.GetHeight(g);
+					int poStrani = Math.Max(1, (int)(m.Height / visina) - podnozje.Count - 1);
 					int ukupno = Math.Max(1, (redovi.Count + poStrani - 1) / poStrani);
 					int poslednja = endPageN > 0 ? Math.Min(endPageN, ukupno) : ukupno;
 					if (strana == 0) strana = Math.Max(1, startPageN);
 					var strane = redovi.Skip((strana - 1) * poStrani).Take(poStrani).ToList();
 					List<string> dno = PageFooter(strana, ukupno);
 					for (int i = 0; i < strane.Count; i++)
-						e.Graphics.DrawString(strane[i], font, Brushes.Black, e.MarginBounds.Left, e.MarginBounds.Top + i * visina);
+						g.DrawString(strane[i], font, Brushes.Black, m.Left, m.Top + i * visina);
 					for (int i = 0; i < dno.Count; i++)
-						e.Graphics.DrawString(dno[i], font, Brushes.Black, e.MarginBounds.Left, e.MarginBounds.Bottom - (dno.Count - i) * visina);
+						g.DrawString(dno[i], font, Brushes.Black, m.Left, m.Bottom - (dno.Count - i) * visina);
 					strana++;
 					e.HasMorePages = strana <= poslednja;
 				};
-				doc.Print();
+				try { doc.Print(); }
+				finally { if (font != null) font.Dispose(); }
 			}
 		}
 	}
