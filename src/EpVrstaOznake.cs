@@ -845,7 +845,7 @@ namespace POS
                             }
                             else
                             {
-                                DGV_VRO.EpH_Lociraj(CURRENT_IDs.ID_VOZ_TP0.ToString(), DGV_VRO.Name, false);
+                                DGV_VRO.EpH_Lociraj(CURRENT_IDs.ID_VOZ_TP0.ToString(), kVRO_Id.Name, false);
                                 CURRENT_IDs.SetCurrentID(DGV_VRO.CurrentRow.Cells[kVRO_Id.Name].FormattedValue.AspToInt64(), 0);
                             }
                         }

@@ -126,7 +126,8 @@ namespace BazneKlase
                 }
                 catch (SqlException ex)
                 {
-                    Albeno.Windows.Controls.HubieDialogs.PorukaDlg.PrikaziGresku(ex.Message);
+                    // Mono's SqlException.Message repeats the server's text; the first error holds it once.
+                    Albeno.Windows.Controls.HubieDialogs.PorukaDlg.PrikaziGresku(ex.Errors.Count > 0 ? ex.Errors[0].Message : ex.Message);
                 }
             }
             return ds;

@@ -53,34 +53,16 @@ namespace epKontroleNew
         }
     }
 
-    // Locate box of the frame: finds the first record of the active table whose pStaJeTekuciSlog1 begins with the text.
+    // The frame's locate and filter boxes and its record mover (this form keeps them hidden).
     public class epLocirajNew : TextBox
     {
         public bool pLocirajPosleSvakogKaraktera { get; set; } = true;
     }
 
-    // Filter box of the frame: shows only the records of the active table whose pStaJeTekuciSlog1 contains the text (Enter).
     public class EpGlobalNew : TextBox { }
 
-    // First / previous / next / last record of the active table.
     public class epMoveBut : UserControl
     {
-        public event Action<int> Pomeri;
-
-        public epMoveBut()
-        {
-            Size = new Size(100, 24);
-            string[] oznake = { "|<", "<", ">", ">|" };
-            int[] pomaci = { int.MinValue, -1, 1, int.MaxValue };
-            for (int i = 0; i < 4; i++)
-            {
-                int pomak = pomaci[i];
-                Button b = new Button { Text = oznake[i], Bounds = new Rectangle(i * 25, 0, 25, 24), FlatStyle = FlatStyle.Flat, TabStop = false };
-                b.Click += (s, e) => Pomeri?.Invoke(pomak);
-                Controls.Add(b);
-            }
-        }
-
         public bool XCustomPaint { get; set; }
     }
 
@@ -90,7 +72,8 @@ namespace epKontroleNew
         public Europos.Controls.EpTabControl tabControl1;
         public TabPage tab0, tab1;
         public epGridNew dataGrid1;
-        // The hidden grid the frame works on (its CurrentRowIndex is the current record).
+        // The hidden grid the frame works on (its CurrentRowIndex is the current record of the active table).
+        public new epGridNew pAktivniGrid;
         public epDugmeAll epNovi1, epIzmena1, epKopiraj1, epBrisanje1, epPonisti1, epSacuvaj1, epIzlaz1, epStampa1;
         public epMoveBut epMoveBut1;
         public epLocirajNew epLocirajNew1;
@@ -144,17 +127,13 @@ namespace epKontroleNew
             epSacuvaj1 = Dugme("epSacuvaj1", 22, "Sačuvaj", 411);
             epIzlaz1 = Dugme("epIzlaz1", 23, "Izlaz", 543);
             epStampa1 = Dugme("epStampa1", 24, "Štampa", 510);
-            epMoveBut1 = new epMoveBut { Name = "epMoveBut1", Location = new Point(2, 3) };
+            epMoveBut1 = new epMoveBut { Name = "epMoveBut1", Location = new Point(2, 3), Size = new Size(100, 24) };
             butHideBar = new Button { Name = "butHideBar", Text = "<<", Bounds = new Rectangle(2, 578, 100, 18), FlatStyle = FlatStyle.Flat, TabStop = false };
             Controls.Add(tabControl1);
             Controls.Add(EpOutlookBar1);
             Controls.Add(butHideBar);
             Controls.Add(epMoveBut1);
 
-            epLocirajNew1.TextChanged += (s, e) => { if (epLocirajNew1.pLocirajPosleSvakogKaraktera) Lociraj(epLocirajNew1.Text); };
-            epLocirajNew1.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Lociraj(epLocirajNew1.Text); };
-            EpGlobalNew1.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Filtriraj(EpGlobalNew1.Text); };
-            epMoveBut1.Pomeri += Pomeri;
             butHideBar.Click += (s, e) => SakrijBar();
         }
 
@@ -243,6 +222,8 @@ namespace epKontroleNew
                 PripremiKomandu(epInsert, pKojaSpInsert);
                 PripremiKomandu(epUpdate, pKojaSpUpdate);
                 PripremiKomandu(epDelete, pKojaSpDelete);
+                if (epSelect.Parameters.Contains("@koristi_page")) epSelect.Parameters["@koristi_page"].Value = pDaLiKoristimPage;
+                if (epSelect.Parameters.Contains("@broj_strane")) epSelect.Parameters["@broj_strane"].Value = pTrenutnaStrana;
                 aSqlComParametriSelect = new object[epSelect.Parameters.Count];
                 for (int i = 0; i < epSelect.Parameters.Count; i++) aSqlComParametriSelect.SetValue(epSelect.Parameters[i].Value, i);
                 meInicijalizacijaParametara(pOdakleZovem);
@@ -269,7 +250,7 @@ namespace epKontroleNew
                     epSelect.Connection = null;
                 }
             }
-            catch (SqlException ex) { Dlg.PrikaziGresku(ex.Message); }
+            catch (SqlException ex) { Dlg.PrikaziGresku(TekstGreske(ex)); }
             if (!epDataSet.Tables.Contains(pKojaSpSelect)) epDataSet.Tables.Add(pKojaSpSelect);
             PripremiVezivanje();
             if (pAktivniGrid != null && !(pAktivniGrid.DataSource == epDataSet && pAktivniGrid.DataMember == pKojaSpSelect))
@@ -352,7 +333,7 @@ namespace epKontroleNew
             }
             if (IzmenaPritisnuto) PostaviKljuc(cmd, izmenjeniRed);
             try { Izvrsi(cmd); }
-            catch (SqlException ex) { epSacuvaj1.PrijaviGresku(ex.Message); return; }
+            catch (SqlException ex) { epSacuvaj1.PrijaviGresku(TekstGreske(ex)); return; }
             catch (FormatException ex) { epSacuvaj1.PrijaviGresku(ex.Message); return; }
             catch (InvalidCastException ex) { epSacuvaj1.PrijaviGresku(ex.Message); return; }
             epSacuvaj1.upisUpspeo = true;
@@ -371,7 +352,7 @@ namespace epKontroleNew
             try { Izvrsi(epDelete); }
             catch (SqlException ex)
             {
-                pStaJeVratiloBrisanjePoruka = ex.Message;
+                pStaJeVratiloBrisanjePoruka = TekstGreske(ex);
                 mePorukaBrisanja();
                 return;
             }
@@ -422,7 +403,7 @@ namespace epKontroleNew
 
         #region Data
 
-        public CurrencyManager TekuciMenadzer()
+        CurrencyManager TekuciMenadzer()
         {
             if (!vezivanjeSpremno || string.IsNullOrEmpty(pKojaSpSelect) || !epDataSet.Tables.Contains(pKojaSpSelect)) return null;
             return BindingContext[epDataSet, pKojaSpSelect] as CurrencyManager;
@@ -440,6 +421,14 @@ namespace epKontroleNew
         {
             if (r == null || !cmd.Parameters.Contains("@pk_id") || !r.Table.Columns.Contains(pStaJeTekuciSlog)) return;
             cmd.Parameters["@pk_id"].Value = r[pStaJeTekuciSlog];
+        }
+
+        // The server's messages, each once (Mono's SqlException.Message repeats them).
+        static string TekstGreske(SqlException ex)
+        {
+            List<string> poruke = new List<string>();
+            foreach (SqlError e in ex.Errors) if (!poruke.Contains(e.Message)) poruke.Add(e.Message);
+            return poruke.Count > 0 ? string.Join(Environment.NewLine, poruke) : ex.Message;
         }
 
         static void Izvrsi(SqlCommand cmd)
@@ -535,38 +524,6 @@ namespace epKontroleNew
                 if (g != null) return g;
             }
             return null;
-        }
-
-        void Lociraj(string tekst)
-        {
-            CurrencyManager cm = TekuciMenadzer();
-            if (cm == null || tekst == "" || !pControlMode) return;
-            for (int i = 0; i < cm.Count; i++)
-            {
-                DataRowView v = cm.List[i] as DataRowView;
-                if (v != null && v.Row.Table.Columns.Contains(pStaJeTekuciSlog1) && Convert.ToString(v[pStaJeTekuciSlog1]).StartsWith(tekst, StringComparison.CurrentCultureIgnoreCase))
-                {
-                    cm.Position = i;
-                    mePosleLociraj();
-                    return;
-                }
-            }
-        }
-
-        void Filtriraj(string tekst)
-        {
-            CurrencyManager cm = TekuciMenadzer();
-            DataView v = cm == null ? null : cm.List as DataView;
-            if (v == null || !v.Table.Columns.Contains(pStaJeTekuciSlog1) || !pControlMode) return;
-            v.RowFilter = tekst.Trim() == "" ? "" : "Convert([" + pStaJeTekuciSlog1 + "], 'System.String') LIKE '%" + tekst.Trim().Replace("'", "''").Replace("[", "[[]").Replace("%", "[%]").Replace("*", "[*]") + "%'";
-        }
-
-        void Pomeri(int pomak)
-        {
-            CurrencyManager cm = TekuciMenadzer();
-            if (cm == null || cm.Count == 0 || !pControlMode) return;
-            long p = pomak == int.MinValue ? 0 : pomak == int.MaxValue ? cm.Count - 1 : (long)cm.Position + pomak;
-            cm.Position = (int)Math.Max(0, Math.Min(cm.Count - 1, p));
         }
 
         // Hides or shows the side bar.

@@ -329,7 +329,7 @@ namespace epKontroleNew
     // Locate box: as the user types, the first row of XDATAGRIDVIEW whose ColumnForLocate begins with the text becomes current.
     public class EpH_LocirajLite : EpH_Panel
     {
-        readonly Label naslov = new Label { Dock = DockStyle.Left, AutoSize = false, Width = 160, TextAlign = ContentAlignment.MiddleLeft };
+        readonly Label naslov = new Label { Dock = DockStyle.Left, AutoSize = false, Width = 150, TextAlign = ContentAlignment.MiddleLeft };
         readonly TextBox tekst = new TextBox { Dock = DockStyle.Fill, BorderStyle = BorderStyle.FixedSingle };
 
         public EpH_LocirajLite()
@@ -343,9 +343,12 @@ namespace epKontroleNew
         public string ColumnForLocate { get; set; } = "";
         public int XIdLex { get; set; }
         public bool DrawBorder { get; set; }
-        public string TekstLociranja { get { return tekst.Text; } set { tekst.Text = value; } }
 
-        public void SetHeaderText(string s) { naslov.Text = s; }
+        public void SetHeaderText(string s)
+        {
+            naslov.Text = s;
+            naslov.Width = Math.Max(150, TextRenderer.MeasureText(s, naslov.Font).Width + 8);
+        }
 
         protected override void OnCreateControl()
         {
@@ -396,11 +399,53 @@ namespace epKontroleNew
     {
         public EpDataGridView() { DoubleBuffered = true; }
         public bool XCustomPaint { get; set; }
+
+        // The top-left shown cell: first shown row, first visible column in display order.
+        public new DataGridViewCell FirstDisplayedCell
+        {
+            get
+            {
+                DataGridViewCell c = base.FirstDisplayedCell;
+                if (c != null) return c;
+                int r = FirstDisplayedScrollingRowIndex >= 0 ? FirstDisplayedScrollingRowIndex : Rows.GetFirstRow(DataGridViewElementStates.Visible);
+                DataGridViewColumn k = null;
+                foreach (DataGridViewColumn x in Columns) if (x.Visible && (k == null || x.DisplayIndex < k.DisplayIndex)) k = x;
+                return r < 0 || r >= Rows.Count || k == null ? null : Rows[r].Cells[k.Index];
+            }
+            set { base.FirstDisplayedCell = value; }
+        }
     }
 
+    // The frame's hidden grid: it holds a list (DataSource, DataMember) and its current record, shared through the form's
+    // binding context with every control bound to that list; the records themselves are shown by the form's DataGridView.
     public class epGridNew : DataGrid
     {
+        object izvor;
+        string clan = "";
+
         public bool CustomDataSource { get; set; }
+        public new object DataSource { get { return izvor; } set { izvor = value; } }
+        public new string DataMember { get { return clan; } set { clan = value ?? ""; } }
+
+        public new void SetDataBinding(object dataSource, string dataMember)
+        {
+            izvor = dataSource;
+            clan = dataMember ?? "";
+        }
+
+        CurrencyManager Menadzer
+        {
+            get { return izvor == null || BindingContext == null ? null : BindingContext[izvor, clan] as CurrencyManager; }
+        }
+
+        // The current record: the currency manager's position.
+        public new int CurrentRowIndex
+        {
+            get { CurrencyManager cm = Menadzer; return cm == null ? -1 : cm.Position; }
+            set { CurrencyManager cm = Menadzer; if (cm != null && value >= 0 && value < cm.Count) cm.Position = value; }
+        }
+
+        public new void Select(int red) { CurrentRowIndex = red; }
     }
 
     public class EpDGV_TextBoxColumn : DataGridViewTextBoxColumn

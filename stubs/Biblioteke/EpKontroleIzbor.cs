@@ -34,7 +34,7 @@ namespace epKontroleNew
     {
         readonly Label naslov = new Label { AutoSize = false, TextAlign = ContentAlignment.MiddleLeft };
         readonly EpH_KonsultSifra sifra = new EpH_KonsultSifra { TextAlign = HorizontalAlignment.Right, BorderStyle = BorderStyle.FixedSingle };
-        readonly Button lista = new Button { Text = "...", FlatStyle = FlatStyle.Flat, TabStop = false };
+        readonly Button lista = new Button { FlatStyle = FlatStyle.Flat, TabStop = false };
         readonly TextBox naziv = new TextBox { ReadOnly = true, TabStop = false, BorderStyle = BorderStyle.FixedSingle };
         readonly CheckBox sve = new CheckBox { Visible = false, AutoSize = true };
         EpH_CustomPodatak podatak = new EpH_CustomPodatak();
@@ -56,6 +56,8 @@ namespace epKontroleNew
             sifra.TextChanged += (s, e) => { if (!postaviPodatak) podatak = new EpH_CustomPodatak { Sifra = sifra.Text.Trim(), Naziv = naziv.Text }; };
             naziv.TextChanged += (s, e) => { if (!postaviPodatak) podatak.Naziv = naziv.Text; };
             lista.Click += (s, e) => PrikaziListu();
+            lista.Paint += (s, e) => TextRenderer.DrawText(e.Graphics, "...", lista.Font, lista.ClientRectangle, lista.Enabled ? Color.Black : Color.Gray,
+                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
             sve.CheckedChanged += (s, e) => { EpVaziZaSve = sve.Checked; sifra.Enabled = lista.Enabled = !sve.Checked; };
         }
 
@@ -182,6 +184,7 @@ namespace epKontroleNew
                 };
                 g.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) f.DialogResult = DialogResult.OK; };
                 g.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) { e.Handled = true; f.DialogResult = DialogResult.OK; } };
+                g.DataBindingComplete += (s, e) => { if (g.Columns.Contains("Id")) g.Columns["Id"].Visible = false; };
                 f.Controls.Add(g);
                 if (f.ShowDialog(FindForm()) == DialogResult.OK && g.CurrentRow != null)
                 {
@@ -195,17 +198,15 @@ namespace epKontroleNew
     // List of a static table (dbo.st_<EpH_ID_TabeleSS_ZaDataSource>) to check items in; it drops down under its header line.
     public class EpH_CheckedListBoxMS : UserControl
     {
-        readonly Label zaglavlje = new Label { Dock = DockStyle.Top, Height = 22, TextAlign = ContentAlignment.MiddleLeft, BorderStyle = BorderStyle.FixedSingle, BackColor = Color.White };
-        readonly CheckedListBox lista = new CheckedListBox { Dock = DockStyle.Fill, IntegralHeight = false, BorderStyle = BorderStyle.FixedSingle };
+        readonly Label zaglavlje = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft, BorderStyle = BorderStyle.FixedSingle, BackColor = Color.White };
+        readonly CheckedListBox lista = new CheckedListBox { IntegralHeight = false, BorderStyle = BorderStyle.FixedSingle, Visible = false };
         bool napunjena, blokiran, menja;
-        int visina = 22;
 
         public EpH_CheckedListBoxMS()
         {
-            Controls.Add(lista);
             Controls.Add(zaglavlje);
             lista.DisplayMember = "Naziv_Stavke";
-            zaglavlje.Click += (s, e) => Otvori(Height <= visina);
+            zaglavlje.Click += (s, e) => Otvori();
             lista.ItemCheck += (s, e) =>
             {
                 if (menja) return;
@@ -216,9 +217,9 @@ namespace epKontroleNew
                     for (int i = 0; i < lista.Items.Count; i++) if (i != e.Index) lista.SetItemChecked(i, false);
                     menja = false;
                 }
-                BeginInvoke((Action)(() => { Osvezi(); if (EpH_OneRowSelection && e.NewValue == CheckState.Checked) Otvori(false); }));
+                BeginInvoke((Action)(() => { Osvezi(); if (EpH_OneRowSelection && e.NewValue == CheckState.Checked) lista.Visible = false; }));
             };
-            lista.Leave += (s, e) => Otvori(false);
+            lista.Leave += (s, e) => lista.Visible = false;
         }
 
         public bool CheckOnClick { get { return lista.CheckOnClick; } set { lista.CheckOnClick = value; } }
@@ -271,17 +272,35 @@ namespace epKontroleNew
             zaglavlje.Text = s == "" ? "▾" : s;
         }
 
-        void Otvori(bool otvori)
+        // The list opens on the form, over the controls under the header.
+        void Otvori()
         {
-            if (otvori && blokiran) return;
-            Height = otvori ? visina + Math.Min(150, 18 * Math.Max(1, lista.Items.Count) + 4) : visina;
-            if (otvori) { BringToFront(); lista.Focus(); }
+            Form f = FindForm();
+            if (blokiran || !Enabled || f == null) return;
+            Napuni();
+            lista.Font = Font;
+            lista.Parent = f;
+            lista.Bounds = new Rectangle(f.PointToClient(PointToScreen(new Point(0, Height))), new Size(Width, Math.Min(160, lista.ItemHeight * Math.Max(1, lista.Items.Count) + 6)));
+            lista.Visible = true;
+            lista.BringToFront();
+            lista.Focus();
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (!Visible) lista.Visible = false;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) lista.Dispose();
+            base.Dispose(disposing);
         }
 
         protected override void OnCreateControl()
         {
             base.OnCreateControl();
-            visina = Height;
             Napuni();
         }
     }
@@ -321,8 +340,8 @@ namespace epKontroleNew
         public event EpH_SplitButtonToolStripMenuItemEventHandler EpSplitButtonToolStripMenuItemAdd;
         public event EpH_ContextStripMenuItemClickEventHandler EpContextStripMenuItemClick;
 
-        public EpH_SplitButton() { meni.ItemClicked += MeniKlik; }
-        public EpH_SplitButton(IContainer container) : this() { container?.Add(this); }
+        public EpH_SplitButton() { }
+        public EpH_SplitButton(IContainer container) { container?.Add(this); }
 
         public bool EpH_BlockInput { get; set; }
         public int pIdLexeme { get; set; }
@@ -346,12 +365,13 @@ namespace epKontroleNew
         {
             meni.Items.Clear();
             EpSplitButtonToolStripMenuItemAdd?.Invoke(this, new EpH_SplitButtonToolStripMenuItemEventArgs(meni));
+            foreach (ToolStripItem i in meni.Items) i.Click += MeniKlik;
             if (meni.Items.Count > 0) meni.Show(this, new Point(0, Height));
         }
 
-        void MeniKlik(object sender, ToolStripItemClickedEventArgs e)
+        void MeniKlik(object sender, EventArgs e)
         {
-            EpH_ContextStripMenuItem s = e.ClickedItem as EpH_ContextStripMenuItem;
+            EpH_ContextStripMenuItem s = sender as EpH_ContextStripMenuItem;
             if (s == null) return;
             meni.Close();
             EpContextStripMenuItemClick?.Invoke(this, new EpH_ContextStripMenuItemClickEventArgs(s));

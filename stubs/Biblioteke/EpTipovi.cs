@@ -152,11 +152,12 @@ namespace Europos.Controls
                 zakljucanNa = -1;
                 SelectedIndex = value;
                 zakljucanNa = SelectedIndex;
+                Invalidate();
             }
         }
 
-        public void EpLock() { zakljucanNa = SelectedIndex; }
-        public void EpLockCancel() { zakljucanNa = -1; }
+        public void EpLock() { zakljucanNa = SelectedIndex; Invalidate(); }
+        public void EpLockCancel() { zakljucanNa = -1; Invalidate(); }
 
         protected override void OnSelecting(TabControlCancelEventArgs e)
         {
