@@ -126,11 +126,18 @@ namespace BazneKlase
                 }
                 catch (SqlException ex)
                 {
-                    // Mono's SqlException.Message repeats the server's text; the first error holds it once.
-                    Albeno.Windows.Controls.HubieDialogs.PorukaDlg.PrikaziGresku(ex.Errors.Count > 0 ? ex.Errors[0].Message : ex.Message);
+                    Albeno.Windows.Controls.HubieDialogs.PorukaDlg.PrikaziGresku(TekstGreske(ex));
                 }
             }
             return ds;
+        }
+
+        // The server's messages, each once (Mono's SqlException.Message repeats them).
+        protected static string TekstGreske(SqlException ex)
+        {
+            System.Collections.Generic.List<string> poruke = new System.Collections.Generic.List<string>();
+            foreach (SqlError e in ex.Errors) if (!poruke.Contains(e.Message)) poruke.Add(e.Message);
+            return poruke.Count > 0 ? string.Join(Environment.NewLine, poruke) : ex.Message;
         }
 
         public bool IspunjenPreduslovZaStartovanje { get { return true; } }

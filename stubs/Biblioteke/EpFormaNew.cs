@@ -423,14 +423,6 @@ namespace epKontroleNew
             cmd.Parameters["@pk_id"].Value = r[pStaJeTekuciSlog];
         }
 
-        // The server's messages, each once (Mono's SqlException.Message repeats them).
-        static string TekstGreske(SqlException ex)
-        {
-            List<string> poruke = new List<string>();
-            foreach (SqlError e in ex.Errors) if (!poruke.Contains(e.Message)) poruke.Add(e.Message);
-            return poruke.Count > 0 ? string.Join(Environment.NewLine, poruke) : ex.Message;
-        }
-
         static void Izvrsi(SqlCommand cmd)
         {
             using (SqlConnection c = new SqlConnection(Setuj.pConnectionString))

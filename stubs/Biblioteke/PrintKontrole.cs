@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
@@ -59,9 +58,7 @@ namespace RControls.UI.Controls.WPrintSelection
 		{
 			if (napunjeno) return;
 			napunjeno = true;
-			DataTable t = new DataTable();
-			using (SqlConnection conn = new SqlConnection(BazneKlase.Setuj.pConnectionString))
-				new SqlDataAdapter("select id, naziv from dbo.jezik order by id", conn).Fill(t);
+			DataTable t = EpControls.Data.epDataObjects.VratiTabeluExecuteText("select id, naziv from dbo.jezik order by id");
 			foreach (DataRow r in t.Rows)
 			{
 				idJezika.Add(Convert.ToInt32(r["id"]));
