@@ -544,10 +544,11 @@ namespace POS
                     {
                         case "sp_PageVrstaOznake_Izuzetak":
                             // After any exception delete the list is refilled. The custom
-                            // confirmation text is cleared so a later single delete uses the
-                            // default text.
+                            // confirmation text is cleared and bulk mode is turned off so a later
+                            // single delete or new uses the default text and one unit.
                             Fill_DGV_STV();
                             this.epBrisanje1.TextPoruke = "";
+                            DA_LI_MASOVNO = false;
                             break;
                     }
                     break;

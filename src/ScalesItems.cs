@@ -25,7 +25,6 @@ namespace EpControls.Data
         public MemorySlotScaleReturn(Errors error) { Error = error; }
         public string ScalesCode { get; private set; }
         public Errors Error { get; private set; }
-        public bool IsValid { get { return Error == null; } }
     }
 
     public static class MemorySlotScales

@@ -140,14 +140,33 @@ namespace POS.Tests
                 Assert.Equal(new[] { "101", "102", "103" }, g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Sifra_OrgJed"].Value.ToString()).OrderBy(s => s));
                 Assert.False(format.Visible);
 
-                // One exception deleted, then the rest of the format at once.
+                // A unit of another format, deleted with its whole format; after that the plain buttons work on one unit again.
+                Func<string[]> sifre = () => g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Sifra_OrgJed"].Value.ToString()).OrderBy(s => s).ToArray();
+                MeniStavka(novi, 5482, DialogResult.OK, dijalozi);
+                P<TextBox>(oj, "sifra").Text = "201";
+                oj.Potvrdi();
+                dijalozi.AddRange(Klik(f, "epSacuvaj1"));
+                Assert.Equal(4, g.Rows.Count);
+                MeniStavka(brisanje, 6758, DialogResult.Yes, dijalozi);
+                Assert.Equal("Da li želite da obrišete izuzetak za sve organizacione jedinice formata\nVeleprodaja?", dijalozi.Last());
+                Assert.Equal(new[] { "101", "102", "103" }, sifre());
                 g.EpH_Lociraj("102", "Sifra_OrgJed", false);
+                Assert.Equal(new[] { "Da li želite da obrišete izabrani slog?" }, Klik(f, "butBrisanje", DialogResult.Yes));
+                Assert.Equal(new[] { "101", "103" }, sifre());
+                dijalozi.AddRange(Klik(f, "butNovi"));
+                P<TextBox>(oj, "sifra").Text = "202";
+                oj.Potvrdi();
+                dijalozi.AddRange(Klik(f, "epSacuvaj1"));
+                Assert.Equal(new[] { "101", "103", "202" }, sifre());
+
+                // The rest of a format at once, then one exception by the menu.
+                g.EpH_Lociraj("101", "Sifra_OrgJed", false);
+                MeniStavka(brisanje, 6758, DialogResult.Yes, dijalozi);
+                Assert.Equal(new[] { "202" }, sifre());
                 MeniStavka(brisanje, 9714, DialogResult.Yes, dijalozi);
                 Assert.Equal("Da li želite da obrišete izabrani slog?", dijalozi.Last());
-                Assert.Equal(2, g.Rows.Count);
-                MeniStavka(brisanje, 6758, DialogResult.Yes, dijalozi);
-                Assert.Equal("Da li želite da obrišete izuzetak za sve organizacione jedinice formata\nMaloprodaja?", dijalozi.Last());
                 Assert.Equal(0, g.Rows.Count);
+                Assert.Equal(3, dijalozi.Count);
 
                 P<TabControl>(f, "tabControl1").SelectedIndex = 0;
                 ObrisiTip(f, naziv);
