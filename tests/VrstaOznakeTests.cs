@@ -118,6 +118,7 @@ namespace POS.Tests
                 Assert.False(P<Button>(f, "epIzmena1").Visible);
                 Assert.Equal(0, g.Rows.Count);
                 List<string> dijalozi = new List<string>();
+                Func<string[]> sifre = () => g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Sifra_OrgJed"].Value.ToString()).OrderBy(s => s).ToArray();
 
                 // One unit by its code.
                 MeniStavka(novi, 5482, DialogResult.OK, dijalozi);
@@ -137,11 +138,10 @@ namespace POS.Tests
                 CheckedListBox lista = P<CheckedListBox>(format, "lista");
                 lista.SetItemChecked(lista.Items.Cast<BibliotekaKlasa.EpH_StaticnaStavka>().ToList().FindIndex(s => s.Naziv_Stavke == "Maloprodaja"), true);
                 Assert.Equal(new[] { "Da li želite da dodate izuzetak za sve organizacione jedinice formata\nMaloprodaja?" }, Klik(f, "epSacuvaj1", DialogResult.Yes));
-                Assert.Equal(new[] { "101", "102", "103" }, g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Sifra_OrgJed"].Value.ToString()).OrderBy(s => s));
+                Assert.Equal(new[] { "101", "102", "103" }, sifre());
                 Assert.False(format.Visible);
 
                 // A unit of another format, deleted with its whole format; after that the plain buttons work on one unit again.
-                Func<string[]> sifre = () => g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Sifra_OrgJed"].Value.ToString()).OrderBy(s => s).ToArray();
                 MeniStavka(novi, 5482, DialogResult.OK, dijalozi);
                 P<TextBox>(oj, "sifra").Text = "201";
                 oj.Potvrdi();
