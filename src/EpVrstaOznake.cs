@@ -2184,7 +2184,7 @@ namespace POS
             this.DGV_OZN_STV.TabStop = false;
             this.DGV_OZN_STV.XCustomPaint = true;
             this.DGV_OZN_STV.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.DGV_OZN_STV_ColumnHeaderMouseClick);
-            this.DGV_OZN_STV.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.DGV_VRO_CellPainting);
+            this.DGV_OZN_STV.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.DGV_OZN_STV_CellPainting);
             this.DGV_OZN_STV.CurrentCellChanged += new System.EventHandler(this.DGV_OZN_STV_CurrentCellChanged);
             // 
             // epH_Panel2

@@ -47,6 +47,10 @@ namespace POS
       {
         components.Dispose();
       }
+      if (disposing)
+      {
+        Brush_Bela.Dispose(); Brush_Siva.Dispose(); Brush_Zelena.Dispose(); Brush_Crvena.Dispose(); Brush_Zuta.Dispose();
+      }
       base.Dispose(disposing);
     }
 

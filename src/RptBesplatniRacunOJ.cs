@@ -138,7 +138,7 @@ namespace POS
 				xReport.DataDefinition.FormulaFields["lex7"].Text="'"+BazneFunkcije.bfRptCaption("142",wPrintSelection1.LanguageID)+":'";
 				// Shows "[code] name" of the chosen unit, or the all-units caption when the
 				// checkbox is ticked.
-				xReport.DataDefinition.FormulaFields["lex8"].Text=(!konsOrgJed.wCheckBox1.Checked?"'["+konsOrgJed.wEditBox1.Text+"] "+konsOrgJed.wEditBox2.Text+"'":"'"+BazneFunkcije.bfRptCaption("2481",wPrintSelection1.LanguageID)+"'");
+				xReport.DataDefinition.FormulaFields["lex8"].Text=(!konsOrgJed.wCheckBox1.Checked?"'["+konsOrgJed.wEditBox1.Text+"] "+konsOrgJed.wEditBox2.Text.Replace("'","''")+"'":"'"+BazneFunkcije.bfRptCaption("2481",wPrintSelection1.LanguageID)+"'");
 				xReport.DataDefinition.FormulaFields["lex9"].Text="'"+BazneFunkcije.bfRptCaption("914",wPrintSelection1.LanguageID)+" :'";
 				xReport.DataDefinition.FormulaFields["lex10"].Text=cbModel.SelectedIndex==0?"'"+BazneFunkcije.bfRptCaption("7855",wPrintSelection1.LanguageID)+"'":"'"+BazneFunkcije.bfRptCaption("7856",wPrintSelection1.LanguageID)+"'";
 				xReport.DataDefinition.FormulaFields["lex11"].Text="'"+BazneFunkcije.bfRptCaption("7284",wPrintSelection1.LanguageID)+" :'";
@@ -166,13 +166,16 @@ namespace POS
 				xReport.DataDefinition.FormulaFields["lex38"].Text="'"+Setuj.pSifraUsera+"'";
 				xReport.DataDefinition.FormulaFields["lex39"].Text="'"+BazneFunkcije.bfRptCaption("105",wPrintSelection1.LanguageID)+"'";
 				xReport.DataDefinition.FormulaFields["lex40"].Text="'"+BazneFunkcije.bfRptCaption("2264",wPrintSelection1.LanguageID).ToLower()+"'";			
+				(crystalReportViewer1.ReportSource as ReportClass)?.Dispose();
 				crystalReportViewer1.ReportSource = xReport;
 				crystalReportViewer1.RefreshReport();
 			}
 			catch (Exception g)
 			{
-				// The viewer keeps whatever it showed before; the finally still hides the wait
-				// indicator.
+				// The viewer keeps whatever it showed before, and Print goes back to that report;
+				// the half-built one is released. The finally still hides the wait indicator.
+				if (xReport != crystalReportViewer1.ReportSource) xReport?.Dispose();
+				xReport = crystalReportViewer1.ReportSource as ReportClass;
 				PorukaDlg.PrikaziInfoPoruku(g.Message);
 				return;
 			}
@@ -235,6 +238,8 @@ namespace POS
         {
             if (disposing && components != null)
                 components.Dispose();
+            if (disposing && xReport != null)
+                xReport.Dispose();
 
             base.Dispose(disposing);
         }

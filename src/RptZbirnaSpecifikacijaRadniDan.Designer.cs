@@ -19,6 +19,8 @@ namespace POS
             {
                 components.Dispose();
             }
+            if( disposing && xReport != null )
+                xReport.Dispose();
             base.Dispose( disposing );
         }
 

@@ -121,7 +121,7 @@ namespace POS
                 try
                 {
                     // A fresh report object replaces the previous one on every preview, and Print
-                    // always uses the latest one.
+                    // uses the one the viewer shows.
                     xReport = null;
                     xReport = new POS.RptForme.Reports.rZbirnaSpecifikacijaRadniDan();
                     xReport.SetDataSource(datatable);
@@ -178,11 +178,15 @@ namespace POS
                     xReport.DataDefinition.FormulaFields["lex40"].Text = @"'" + BFunc.bfRptCaption("106", wPrintSelection1.LanguageID).ToLower() + @"'";
                     
 
+                    (crystalReportViewer1.ReportSource as ReportClass)?.Dispose();
                     crystalReportViewer1.ReportSource = xReport;
                     crystalReportViewer1.RefreshReport();
                 }
                 catch (Exception ex)
                 {
+                    // The half-built report is released and Print goes back to the one shown.
+                    if (xReport != crystalReportViewer1.ReportSource) xReport?.Dispose();
+                    xReport = crystalReportViewer1.ReportSource as ReportClass;
                     PorukaDlg.PrikaziGresku(ex.Message);
                     this.molimSacekajte1.Visible = false;
                     return 1;

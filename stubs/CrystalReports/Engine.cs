@@ -63,7 +63,7 @@ namespace CrystalDecisions.CrystalReports.Engine
 	// A line holds formula names and fields "{Table.Column}" (first row), "{PageNumber}", "{TotalPageCount}",
 	// each right-aligned when written with a leading '>';
 	// a table's columns are "Column" or "Column=formula", the formula's value heading the column.
-	public class ReportClass
+	public class ReportClass : IDisposable
 	{
 		private readonly DataDefinition dataDefinition = new DataDefinition();
 		private readonly PrintOptions printOptions = new PrintOptions();
@@ -90,6 +90,9 @@ namespace CrystalDecisions.CrystalReports.Engine
 
 		// The engine keeps its own copy of the data it was given.
 		public void SetDataSource(DataSet dataSet) { podaci = dataSet.Copy(); }
+
+		// Releases that copy; a disposed report has no data to show or print.
+		public void Dispose() { if (podaci != null) podaci.Dispose(); podaci = null; }
 
 		private DataTable Table(string name)
 		{
