@@ -581,15 +581,15 @@ namespace POS
     {
       get
       {
-        int IDK = 0;
+        int FkOrgJed = 0;
         try
         {
           // Returns 0 when there is no selection or the cell is null. PrikazSignalPanela treats
           // anything below 1 as no data.
-          IDK = meConvert2Int32(gridZahtevi.SelectedRows[0].Cells["kFk_OrgJed"].Value.ToString());
+          FkOrgJed = meConvert2Int32(gridZahtevi.SelectedRows[0].Cells["kFk_OrgJed"].Value.ToString());
         }
         catch { }
-        return IDK;
+        return FkOrgJed;
       }
     }
 
@@ -649,19 +649,19 @@ namespace POS
             int Height = e.CellBounds.Height;
             int NewHeight = e.CellBounds.Height - 10;
             int Width = e.CellBounds.Width;
-            int iTest = 0;
+            int BrojAktivan = 0;
             try
             {
               // On a null or DBNull cell, ToString throws or yields no number. The exception is
-              // swallowed and iTest stays 0, so the marker is drawn white.
-              iTest = meConvert2Int32(e.Value.ToString());
+              // swallowed and BrojAktivan stays 0, so the marker is drawn white.
+              BrojAktivan = meConvert2Int32(e.Value.ToString());
             } 
             catch {}
 
             // The marker is a square 10 px smaller than the row height, centred in the cell. With
             // the 20 px row template and 20 px column, the side is 10 and it sits 5 px in from the
             // left and top.
-            Rectangle ret = new Rectangle(e.CellBounds.X + (Width - NewHeight) / 2,
+            Rectangle rect = new Rectangle(e.CellBounds.X + (Width - NewHeight) / 2,
                                             e.CellBounds.Y + (Height - NewHeight) / 2,
                                             NewHeight, NewHeight);
 
@@ -682,26 +682,26 @@ namespace POS
                   {
                     // Status colours: 1 is gold, any negative value is crimson, 100 is light
                     // green, and everything else is white. That includes 0, a null cell and any
-                    // value that leaves iTest at its default.
-                    if (iTest == 1)
+                    // value that leaves BrojAktivan at its default.
+                    if (BrojAktivan == 1)
                     {
-                      e.Graphics.FillRectangle(Brush_Zuta, ret);
-                      e.Graphics.DrawRectangle(Pen_Zuta, ret);
+                      e.Graphics.FillRectangle(Brush_Zuta, rect);
+                      e.Graphics.DrawRectangle(Pen_Zuta, rect);
                     }
-                    else if (iTest < 0)
+                    else if (BrojAktivan < 0)
                     {
-                      e.Graphics.FillRectangle(Brush_Crvena, ret);
-                      e.Graphics.DrawRectangle(Pen_Crvena, ret);
+                      e.Graphics.FillRectangle(Brush_Crvena, rect);
+                      e.Graphics.DrawRectangle(Pen_Crvena, rect);
                     }
-                    else if (iTest == 100)
+                    else if (BrojAktivan == 100)
                     {
-                      e.Graphics.FillRectangle(Brush_Zelena, ret);
-                      e.Graphics.DrawRectangle(Pen_Zelena, ret);
+                      e.Graphics.FillRectangle(Brush_Zelena, rect);
+                      e.Graphics.DrawRectangle(Pen_Zelena, rect);
                     }
                     else
                     {
-                      e.Graphics.FillRectangle(Brush_Bela, ret);
-                      e.Graphics.DrawRectangle(Pen_Bela, ret);
+                      e.Graphics.FillRectangle(Brush_Bela, rect);
+                      e.Graphics.DrawRectangle(Pen_Bela, rect);
                     }
                   }
                   catch { }
@@ -737,8 +737,7 @@ namespace POS
       DataGridViewCellMouseEventArgs e)
     {
       // RowIndex is -1 for a header double-click, which opens nothing.
-      int CurrentColumnIndex = e.RowIndex;
-      if (CurrentColumnIndex > -1)
+      if (e.RowIndex > -1)
       {
         // popuni panel
         PrikazSignalPanela(CurrGuidRazmena);
@@ -780,21 +779,21 @@ namespace POS
 
     private void konsNosilac_PoslePopunjavanjaPodataka(object source, RControls.UI.Controls.WConsult.WConsultEventArgs ea)
     {
-      int iTest = 999999;
+      int GrupaId = 999999;
       if (konsNosilac.wEditBox2.Text.Trim().Length > 0)
       {
-        iTest = meConvert2Int32(konsNosilac.pIdSloga);
+        GrupaId = meConvert2Int32(konsNosilac.pIdSloga);
       }
     }
 
     private void konsKasa_PreListClicked(object source, System.ComponentModel.CancelEventArgs ea)
     {
-      int iTest = 999999;
+      int GrupaId = 999999;
       if (konsNosilac.wEditBox2.Text.Trim().Length > 0)
       {
-        iTest = meConvert2Int32(konsNosilac.wEditBox1.Text);
+        GrupaId = meConvert2Int32(konsNosilac.wEditBox1.Text);
       }
-      BazneKlase.Setuj.pParametar4 = iTest.ToString("0");
+      BazneKlase.Setuj.pParametar4 = GrupaId.ToString("0");
     }
     #endregion
 
@@ -834,41 +833,41 @@ namespace POS
     private void NapuniIstorijat()
     {
       molimSacekajte1.Visible = true;
-      // The grid is unbound before querying, so a failed Fill leaves it empty (temp stays null).
-      // With zero rows, temp is already assigned before the throw, so after the message the grid
+      // The grid is unbound before querying, so a failed Fill leaves it empty (dt stays null).
+      // With zero rows, dt is already assigned before the throw, so after the message the grid
       // binds to the empty view.
       gridZahtevi.DataSource = null;
-      DataTable temp = null;
-      using (SqlConnection masterConn = new SqlConnection())
+      DataTable dt = null;
+      using (SqlConnection conn = new SqlConnection())
       {
-        masterConn.ConnectionString = Albeno.Systems.Configurations.AppSettingsHelper.FormirajKonekcioniStringZaBazu("HubiePos_Razmena");
-        SqlDataAdapter cmd = new SqlDataAdapter("sp_SignalGetVagaZahteviUPeriodu", masterConn);
-        cmd.SelectCommand.CommandType = CommandType.StoredProcedure;
+        conn.ConnectionString = Albeno.Systems.Configurations.AppSettingsHelper.FormirajKonekcioniStringZaBazu("HubiePos_Razmena");
+        SqlDataAdapter adapter = new SqlDataAdapter("sp_SignalGetVagaZahteviUPeriodu", conn);
+        adapter.SelectCommand.CommandType = CommandType.StoredProcedure;
         // The procedure runs synchronously on the UI thread, and the form stays blocked until it
         // returns.
-        cmd.SelectCommand.CommandTimeout = 2147483646;
-        cmd.SelectCommand.Parameters.Add("@Sifra_Preduzeca", SqlDbType.Int).Value = Albeno.Init.AktivnoPreduzece.Sifra;
-        cmd.SelectCommand.Parameters.Add("@Jezik_Id", SqlDbType.Int).Value = Albeno.Init.AktivanJezik.ID;
-        cmd.SelectCommand.Parameters.Add("@Kor_Id", SqlDbType.Int).Value = Albeno.Init.AktivanKorisnik.ID;
+        adapter.SelectCommand.CommandTimeout = int.MaxValue - 1;
+        adapter.SelectCommand.Parameters.Add("@Sifra_Preduzeca", SqlDbType.Int).Value = Albeno.Init.AktivnoPreduzece.Sifra;
+        adapter.SelectCommand.Parameters.Add("@Jezik_Id", SqlDbType.Int).Value = Albeno.Init.AktivanJezik.ID;
+        adapter.SelectCommand.Parameters.Add("@Kor_Id", SqlDbType.Int).Value = Albeno.Init.AktivanKorisnik.ID;
 
-        cmd.SelectCommand.Parameters.Add("@Fk_OrgJed", SqlDbType.Int).Value = meConvert2Int32(konsNosilac.pIdSloga);
-        cmd.SelectCommand.Parameters.Add("@DatumOd", SqlDbType.DateTime).Value = wPeriod1.DatumOd;
-        cmd.SelectCommand.Parameters.Add("@DatumDo", SqlDbType.DateTime).Value = wPeriod1.DatumDo;
+        adapter.SelectCommand.Parameters.Add("@Fk_OrgJed", SqlDbType.Int).Value = meConvert2Int32(konsNosilac.pIdSloga);
+        adapter.SelectCommand.Parameters.Add("@DatumOd", SqlDbType.DateTime).Value = wPeriod1.DatumOd;
+        adapter.SelectCommand.Parameters.Add("@DatumDo", SqlDbType.DateTime).Value = wPeriod1.DatumDo;
         // These filters are always sent as fixed values. Only unit, period and task come from the
         // form.
-        cmd.SelectCommand.Parameters.Add("@DodatniPodatak", SqlDbType.NVarChar).Value = string.Empty;
-        cmd.SelectCommand.Parameters.Add("@DodatniPodatak1", SqlDbType.NVarChar).Value = string.Empty;
-        cmd.SelectCommand.Parameters.Add("@Fk_Vaga", SqlDbType.Int).Value = 0;
-        cmd.SelectCommand.Parameters.Add("@Task_Id", SqlDbType.Int).Value = cboTask.SelectedIndex;
-        cmd.SelectCommand.Parameters.Add("@Sort", SqlDbType.Int).Value = 0;
+        adapter.SelectCommand.Parameters.Add("@DodatniPodatak", SqlDbType.NVarChar).Value = string.Empty;
+        adapter.SelectCommand.Parameters.Add("@DodatniPodatak1", SqlDbType.NVarChar).Value = string.Empty;
+        adapter.SelectCommand.Parameters.Add("@Fk_Vaga", SqlDbType.Int).Value = 0;
+        adapter.SelectCommand.Parameters.Add("@Task_Id", SqlDbType.Int).Value = cboTask.SelectedIndex;
+        adapter.SelectCommand.Parameters.Add("@Sort", SqlDbType.Int).Value = 0;
 
         DataSet ds = new DataSet();
         try
         {
-          cmd.Fill(ds);
-          temp = ds.Tables[0];
+          adapter.Fill(ds);
+          dt = ds.Tables[0];
 
-          if (temp.Rows.Count < 1)
+          if (dt.Rows.Count < 1)
           {
             throw new Exception("Nema podataka !");
           }
@@ -884,56 +883,56 @@ namespace POS
           molimSacekajte1.Visible = false;
           try
           {
-            cmd.Dispose();
+            adapter.Dispose();
             ds.Dispose();
           }
           catch { }
         }
       }
-      if (temp != null)
+      if (dt != null)
       {
         // Binding to DefaultView lets grid column sorting work on the view.
-        gridZahtevi.DataSource = temp.DefaultView;
+        gridZahtevi.DataSource = dt.DefaultView;
       }
     }
 
     private void StartujFormu(string NameSpace, string FormName)
     {
       molimSacekajte1.Visible = true;
-      int idBaza = 0;
+      int pKljucnaFormaId = 0;
       try
       {
-        Albeno.PoslovneKlase.FormaHubie AH = Albeno.Kontroleri.Administracija.NadjiFormuPoNazivu(FormName.Trim());
+        Albeno.PoslovneKlase.FormaHubie frm = Albeno.Kontroleri.Administracija.NadjiFormuPoNazivu(FormName.Trim());
 
-        if (AH != null)
+        if (frm != null)
         {
-          BazneKlase.Setuj.SetUskladiteneProcedure(AH);
+          BazneKlase.Setuj.SetUskladiteneProcedure(frm);
 
-          NameSpace = AH.NamespaceForme;
-          BazneKlase.Setuj.pKojaTabelaIzbazeJeVodeca = AH.NazivGlavneTabele;
+          NameSpace = frm.NamespaceForme;
+          BazneKlase.Setuj.pKojaTabelaIzbazeJeVodeca = frm.NazivGlavneTabele;
 
           BibliotekaKlasa.Class1.pFormaNamespacePomocni = (BibliotekaKlasa.Class1.pFormaNamespace != string.Empty) ?
             BibliotekaKlasa.Class1.pFormaNamespace :
-            AH.NamespaceForme.ToString();
+            frm.NamespaceForme.ToString();
 
-          BibliotekaKlasa.Class1.pFormaNamespace = AH.NamespaceForme;
+          BibliotekaKlasa.Class1.pFormaNamespace = frm.NamespaceForme;
 
-          BazneKlase.Setuj.RptModel = AH.RptModel;
-          BazneKlase.Setuj.pKojaSpRpt = AH.NazivReportSP;
-          BibliotekaKlasa.Class1.pHelpName = AH.HelpTopicForme;
-          BazneKlase.Setuj.pKojaSpRpt = AH.NazivReportSP;
-          BazneKlase.Setuj.pNivoPristupaKorisnikaZaIzmenuPodataka = AH.NivoPristupZaIzmenu;
+          BazneKlase.Setuj.RptModel = frm.RptModel;
+          BazneKlase.Setuj.pKojaSpRpt = frm.NazivReportSP;
+          BibliotekaKlasa.Class1.pHelpName = frm.HelpTopicForme;
+          BazneKlase.Setuj.pKojaSpRpt = frm.NazivReportSP;
+          BazneKlase.Setuj.pNivoPristupaKorisnikaZaIzmenuPodataka = frm.NivoPristupZaIzmenu;
 
           BibliotekaKlasa.Class1.pImeBazePomocni = (BibliotekaKlasa.Class1.pImeBaze != string.Empty) ?
             BibliotekaKlasa.Class1.pImeBaze :
-            AH.NazivBaze;
+            frm.NazivBaze;
 
-          idBaza = System.Convert.ToInt32(AH.Id);
+          pKljucnaFormaId = System.Convert.ToInt32(frm.Id);
 
-          Albeno.Init.AktivnaForma.Forma = AH;
+          Albeno.Init.AktivnaForma.Forma = frm;
 
-          if (AH.NazivBaze != String.Empty)
-            BibliotekaKlasa.Class1.pImeBaze = AH.NazivBaze;
+          if (frm.NazivBaze != String.Empty)
+            BibliotekaKlasa.Class1.pImeBaze = frm.NazivBaze;
           else
             BibliotekaKlasa.Class1.pImeBaze = "HUBIE";
 
@@ -986,9 +985,9 @@ namespace POS
        
         objBL.RptModel = BazneKlase.Setuj.RptModel;
 
-         objBL.UserImaRWOgranicenje = BibliotekaKlasa.EpRWPrava.meDaLiOgranicenje(idBaza);
+         objBL.UserImaRWOgranicenje = BibliotekaKlasa.EpRWPrava.meDaLiOgranicenje(pKljucnaFormaId);
 
-        var FormNew = (Form)(objBL);
+        var FormNew = (Form)objBL;
         // samo za formu 
         objBL.EpHelpProvider.SetShowHelp(FormNew, false);
         if (objBL.EpHelpProvider.HelpNamespace != string.Empty)
@@ -1064,12 +1063,10 @@ namespace POS
 
     private void epOutlookBar_ItemClicked(object sender, EpMeni.Kontrole.ItemClicked_EventArgs e)
     {
-      int iBar = e.Item.Bar.Index;
-      switch (iBar)
+      switch (e.Item.Bar.Index)
       {
         case 0: //funkcije
-          int iItem = e.Item.PkIdSelItem;
-          switch (iItem)
+          switch (e.Item.PkIdSelItem)
           {
             case 1:
               // Export runs only when the grid has rows. Otherwise message 5522 is shown instead.
