@@ -275,9 +275,7 @@ namespace POS
 
         private void gridZahtevi_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            Int32 Red = e.RowIndex;
-
-            if (Red > -1)
+            if (e.RowIndex > -1)
             {
                 PrikazSignalPanela(CurrGuidRazmena);
             }
@@ -410,34 +408,34 @@ namespace POS
             molimSacekajte1.Visible = true;
             // Unbinding first keeps earlier results from staying visible when the new query fails.
             gridZahtevi.DataSource = null;
-            DataTable ddt = null;
+            DataTable dt = null;
 
             using (SqlConnection conn = new SqlConnection())
             {
                 conn.ConnectionString = AppSettingsHelper.FormirajKonekcioniStringZaBazu("HubiePos_Razmena");
-                SqlDataAdapter dct = new SqlDataAdapter("sp_SignalGetZahteviUPeriodu", conn);
-                dct.SelectCommand.CommandType = CommandType.StoredProcedure;
-                dct.SelectCommand.CommandTimeout = int.MaxValue - 1;
-                dct.SelectCommand.Parameters.Add("@Sifra_Preduzeca", SqlDbType.Int).Value = AktivnoPreduzece.Sifra;
-                dct.SelectCommand.Parameters.Add("@Jezik_Id", SqlDbType.Int).Value = AktivanJezik.ID;
-                dct.SelectCommand.Parameters.Add("@Kor_Id", SqlDbType.Int).Value = AktivanKorisnik.ID;
-                dct.SelectCommand.Parameters.Add("@Fk_OrgJed", SqlDbType.Int).Value = konsNosilac.pIdSloga.meConvert2Int32();
-                dct.SelectCommand.Parameters.Add("@DatumOd", SqlDbType.DateTime).Value = wPeriod1.DatumOd;
-                dct.SelectCommand.Parameters.Add("@DatumDo", SqlDbType.DateTime).Value = wPeriod1.DatumDo;
-                dct.SelectCommand.Parameters.Add("@DodatniPodatak", SqlDbType.NVarChar).Value = String.Empty;
-                dct.SelectCommand.Parameters.Add("@DodatniPodatak1", SqlDbType.NVarChar).Value = String.Empty;
-                dct.SelectCommand.Parameters.Add("@Fk_Kasa", SqlDbType.Int).Value = konsKasa.pIdSloga.meConvert2Int32();
-                dct.SelectCommand.Parameters.Add("@Task_Id", SqlDbType.Int).Value = cboTask.SelectedIndex;
-                dct.SelectCommand.Parameters.Add("@Sort", SqlDbType.Int).Value = 0;
+                SqlDataAdapter adapter = new SqlDataAdapter("sp_SignalGetZahteviUPeriodu", conn);
+                adapter.SelectCommand.CommandType = CommandType.StoredProcedure;
+                adapter.SelectCommand.CommandTimeout = int.MaxValue - 1;
+                adapter.SelectCommand.Parameters.Add("@Sifra_Preduzeca", SqlDbType.Int).Value = AktivnoPreduzece.Sifra;
+                adapter.SelectCommand.Parameters.Add("@Jezik_Id", SqlDbType.Int).Value = AktivanJezik.ID;
+                adapter.SelectCommand.Parameters.Add("@Kor_Id", SqlDbType.Int).Value = AktivanKorisnik.ID;
+                adapter.SelectCommand.Parameters.Add("@Fk_OrgJed", SqlDbType.Int).Value = konsNosilac.pIdSloga.meConvert2Int32();
+                adapter.SelectCommand.Parameters.Add("@DatumOd", SqlDbType.DateTime).Value = wPeriod1.DatumOd;
+                adapter.SelectCommand.Parameters.Add("@DatumDo", SqlDbType.DateTime).Value = wPeriod1.DatumDo;
+                adapter.SelectCommand.Parameters.Add("@DodatniPodatak", SqlDbType.NVarChar).Value = String.Empty;
+                adapter.SelectCommand.Parameters.Add("@DodatniPodatak1", SqlDbType.NVarChar).Value = String.Empty;
+                adapter.SelectCommand.Parameters.Add("@Fk_Kasa", SqlDbType.Int).Value = konsKasa.pIdSloga.meConvert2Int32();
+                adapter.SelectCommand.Parameters.Add("@Task_Id", SqlDbType.Int).Value = cboTask.SelectedIndex;
+                adapter.SelectCommand.Parameters.Add("@Sort", SqlDbType.Int).Value = 0;
                 DataSet ds = new DataSet();
                 try
                 {
-                    dct.Fill(ds);
-                    // ddt is assigned before the empty check. A zero-row result therefore still
+                    adapter.Fill(ds);
+                    // dt is assigned before the empty check. A zero-row result therefore still
                     // shows the error and then binds an empty grid below.
-                    ddt = ds.Tables[0];
+                    dt = ds.Tables[0];
 
-                    if (ddt.Rows.Count < 1)
+                    if (dt.Rows.Count < 1)
                     {
                         // The empty result is thrown on purpose so it reaches the same message
                         // path as a database error.
@@ -454,18 +452,18 @@ namespace POS
                     molimSacekajte1.Visible = false;
                     try
                     {
-                        dct.Dispose();
+                        adapter.Dispose();
                         ds.Dispose();
                     }
                     catch { }
                 }
             }
 
-            // ddt stays null only when Fill or the table lookup failed. In that case the grid is
+            // dt stays null only when Fill or the table lookup failed. In that case the grid is
             // left unbound.
-            if (ddt != null)
+            if (dt != null)
             {
-                gridZahtevi.DataSource = ddt.DefaultView;
+                gridZahtevi.DataSource = dt.DefaultView;
             }
 
         }
@@ -476,12 +474,12 @@ namespace POS
             RControls.UI.Controls.WCheckBox.WCheckBox wCb = (RControls.UI.Controls.WCheckBox.WCheckBox)sender;
             // This assumes the checkbox sits two levels inside its WConsult. Only konsKasa gets
             // its label switched.
-            RControls.UI.Controls.WConsult.WConsult consKasa = (RControls.UI.Controls.WConsult.WConsult)(wCb).Parent.Parent;
+            RControls.UI.Controls.WConsult.WConsult kons = (RControls.UI.Controls.WConsult.WConsult)wCb.Parent.Parent;
 
-            switch (consKasa.Name)
+            switch (kons.Name)
             {
                 case "konsKasa":
-                    consKasa.TextID = wCb.Checked ? "5114" : "1413";
+                    kons.TextID = wCb.Checked ? "5114" : "1413";
                     break;
             }
         }
@@ -673,13 +671,10 @@ namespace POS
 
         private void epOutlookBar_ItemClicked(object sender, EpMeni.Kontrole.ItemClicked_EventArgs e)
         {
-            Int32 Bar = e.Item.Bar.Index;
-
             // Bar 0 is the only bar InitOutlookBar adds.
-            if (Bar == 0)
+            if (e.Item.Bar.Index == 0)
             {
-                Int32 Za = e.Item.PkIdSelItem;
-                switch (Za)
+                switch (e.Item.PkIdSelItem)
                 {
                     // na osnovu pkIdSelItem se zna koja akcija se izvrsava
                     case 1:         // Excel

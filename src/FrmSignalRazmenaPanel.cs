@@ -84,14 +84,14 @@ namespace POS
         {
             DataTable dt = new DataTable();
             using (SqlConnection conn = new SqlConnection(AppSettingsHelper.FormirajKonekcioniStringZaBazu("HubiePos_Razmena")))
-            using (SqlDataAdapter dct = new SqlDataAdapter(Procedura, conn))
+            using (SqlDataAdapter adapter = new SqlDataAdapter(Procedura, conn))
             {
-                dct.SelectCommand.CommandType = CommandType.StoredProcedure;
-                dct.SelectCommand.Parameters.Add("@Guid_Zahteva", SqlDbType.UniqueIdentifier).Value = GuidZahteva;
-                dct.SelectCommand.Parameters.Add("@Fk_OrgJed", SqlDbType.Int).Value = Fk_OrgJed;
+                adapter.SelectCommand.CommandType = CommandType.StoredProcedure;
+                adapter.SelectCommand.Parameters.Add("@Guid_Zahteva", SqlDbType.UniqueIdentifier).Value = GuidZahteva;
+                adapter.SelectCommand.Parameters.Add("@Fk_OrgJed", SqlDbType.Int).Value = Fk_OrgJed;
                 try
                 {
-                    dct.Fill(dt);
+                    adapter.Fill(dt);
                 }
                 catch (Exception ex)
                 {
