@@ -65,7 +65,7 @@ namespace POS
 				if (Stampa==DialogResult.OK)
 				{    				
 					xReport.PrintOptions.PrinterName = wPrintButtons1.PrinterSettings.PrinterName;
-					xReport.PrintToPrinter((int)wPrintButtons1.PrinterSettings.Copies,false,wPrintButtons1.PrinterSettings.FromPage, wPrintButtons1.PrinterSettings.ToPage);
+					xReport.PrintToPrinter(wPrintButtons1.PrinterSettings.Copies,false,wPrintButtons1.PrinterSettings.FromPage, wPrintButtons1.PrinterSettings.ToPage);
 				}
 			}
 			else
@@ -78,7 +78,7 @@ namespace POS
 		private void Izvestaj()
 		{
 			molimSacekajte1.Visible=true;
-			DataSet ds = new DataSet();
+			DataSet ds;
 			// All eight parameters are always sent, whatever mode is picked; @Model tells the
 			// procedure whether to use @NaDan or the @DatumOd/@DatumDo pair. @Fk_OJ is 0 when the
 			// all-units box is checked.
@@ -170,13 +170,13 @@ namespace POS
 				crystalReportViewer1.ReportSource = xReport;
 				crystalReportViewer1.RefreshReport();
 			}
-			catch (Exception g)
+			catch (Exception ex)
 			{
 				// The viewer keeps whatever it showed before, and Print goes back to that report;
 				// the half-built one is released. The finally still hides the wait indicator.
 				if (xReport != crystalReportViewer1.ReportSource) xReport?.Dispose();
 				xReport = crystalReportViewer1.ReportSource as ReportClass;
-				PorukaDlg.PrikaziInfoPoruku(g.Message);
+				PorukaDlg.PrikaziInfoPoruku(ex.Message);
 				return;
 			}
             finally
@@ -186,7 +186,7 @@ namespace POS
             }
 		}
 
-		private void RptEvidencijaCekova_Load(object sender, System.EventArgs e)
+		private void RptBesplatniRacunOJ_Load(object sender, System.EventArgs e)
 		{
 			Formatiraj();
 		}
@@ -200,7 +200,7 @@ namespace POS
 			wDatum.Text = DateTime.Now.ToShortDateString();
 			cbModel.Items.Add(BazneFunkcije.bfMojCaption("7855"));
             cbModel.Items.Add(BazneFunkcije.bfMojCaption("7856"));
-			// Going from -1 to 0 raises comboModeli_SelectedIndexChanged, which puts the screen
+			// Going from -1 to 0 raises cbModel_SelectedIndexChanged, which puts the screen
 			// into single-day mode.
 			cbModel.SelectedIndex = 0;
 			cbSort.Items.Add(BazneFunkcije.bfMojCaption("1373"));
@@ -213,7 +213,7 @@ namespace POS
 		/// The day box and the period control share the same spot, so exactly one of them is shown
 		/// at a time.
 		/// </summary>
-		private void comboModeli_SelectedIndexChanged(object sender, System.EventArgs e)
+		private void cbModel_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if (cbModel.SelectedIndex == 0)
 			{
@@ -389,7 +389,7 @@ namespace POS
 			this.cbModel.Size = new System.Drawing.Size(181, 20);
 			this.cbModel.TabIndex = 2;
 			this.cbModel.VisibleItems = 10;
-			this.cbModel.SelectedIndexChanged += new System.EventHandler(this.comboModeli_SelectedIndexChanged);
+			this.cbModel.SelectedIndexChanged += new System.EventHandler(this.cbModel_SelectedIndexChanged);
 			// 
 			// wPeriod1
 			// 
@@ -457,7 +457,7 @@ namespace POS
 			this.pIdLexeme = 7223;
 			EpHelp.SetShowHelp(this, false);
 			this.Text = "xx";
-			this.Load += new System.EventHandler(this.RptEvidencijaCekova_Load);
+			this.Load += new System.EventHandler(this.RptBesplatniRacunOJ_Load);
 			this.Controls.SetChildIndex(this.wPeriod1, 0);
 			this.Controls.SetChildIndex(this.crystalReportViewer1, 0);
 			this.Controls.SetChildIndex(this.groupBox1, 0);

@@ -115,7 +115,7 @@ namespace POS
             this.Name = "RptZbirnaSpecifikacijaRadniDan";
             this.EpHelp.SetShowHelp(this, false);
             this.Text = "RptAutomatskeBlagajnickeTransakcije";
-            this.Load += new System.EventHandler(this.RptAutomatskeBlagajnickeTransakcije_Load);
+            this.Load += new System.EventHandler(this.RptZbirnaSpecifikacijaRadniDan_Load);
             this.Controls.SetChildIndex(this.crystalReportViewer1, 0);
             this.Controls.SetChildIndex(this.groupBox1, 0);
             this.Controls.SetChildIndex(this.molimSacekajte1, 0);

@@ -46,7 +46,7 @@ namespace POS
 
         #endregion Konstruktor
 
-        private void RptAutomatskeBlagajnickeTransakcije_Load(object sender, EventArgs e)
+        private void RptZbirnaSpecifikacijaRadniDan_Load(object sender, EventArgs e)
         {
             this.Formatiraj();
                     // Opening the form runs the preview at once, so the report is visible and
@@ -69,7 +69,7 @@ namespace POS
         {
             molimSacekajte1.Visible = true;
 
-            var datatable = new DataSet();
+            DataSet ds;
 
                 StoredProcedureKatalog = "sp_RptZbirnaSpecifikacijaRadniDan";
 
@@ -92,18 +92,18 @@ namespace POS
                 
 
 
-                datatable = this.KreirajDatasetPodaci(StoredProcedureKatalog, param);
+                ds = this.KreirajDatasetPodaci(StoredProcedureKatalog, param);
 
                 // An empty result, with no table or no rows, counts as a failure, so Print does
                 // not go on to the dialog.
-                if (datatable.Tables.Count < 1)
+                if (ds.Tables.Count < 1)
                 {
                     PorukaDlg.PrikaziGresku(BazneKlase.BazneFunkcije.dajTextPoruke("279"));
 
                     this.molimSacekajte1.Visible = false;
                     return 1;
                 }
-                if (datatable.Tables[0].Rows.Count < 1)
+                if (ds.Tables[0].Rows.Count < 1)
                 {
                     PorukaDlg.PrikaziGresku(BazneKlase.BazneFunkcije.dajTextPoruke("279"));
 
@@ -114,17 +114,16 @@ namespace POS
 
                 // The report's tables are bound by these names, so the first two result sets must
                 // keep them.
-                datatable.Tables[0].TableName = StoredProcedureKatalog;
-                datatable.Tables[1].TableName = StoredProcedureKatalog + "_1";
+                ds.Tables[0].TableName = StoredProcedureKatalog;
+                ds.Tables[1].TableName = StoredProcedureKatalog + "_1";
 
            
                 try
                 {
                     // A fresh report object replaces the previous one on every preview, and Print
                     // uses the one the viewer shows.
-                    xReport = null;
                     xReport = new POS.RptForme.Reports.rZbirnaSpecifikacijaRadniDan();
-                    xReport.SetDataSource(datatable);
+                    xReport.SetDataSource(ds);
 
                     // Labels
                     xReport.DataDefinition.FormulaFields["lex1"].Text = @"'" + Setuj.pNazivAktivnogPreduzeca + @"'";
@@ -159,7 +158,7 @@ namespace POS
                     // builds and shows zero refund.
                     try
                     {
-                        kes_refundacija = datatable.Tables[0].Rows[0]["Iznos_REF"].ToString();
+                        kes_refundacija = ds.Tables[0].Rows[0]["Iznos_REF"].ToString();
                     }
                     catch
                     {
@@ -195,7 +194,7 @@ namespace POS
                 {
                     // Runs on every path, including the error return, so the wait indicator never
                     // stays visible.
-                    datatable.Dispose();
+                    ds.Dispose();
                     this.molimSacekajte1.Visible = false;
                 }
                 return 0;
