@@ -440,7 +440,7 @@ namespace POS
                                         // may be reset only after this call. Insert looks up by
                                         // code and update looks up by Id, matching what was
                                         // captured before the save.
-                                        DGV_VRO.EpH_Lociraj(LOCIRAJ_PODATAK_VRO.ToString(), KOJI_MOD_FORME == ModForme.InsertMod ? kVRO_Sifra.Name : kVRO_Id.Name, false);
+                                        DGV_VRO.EpH_Lociraj(LOCIRAJ_PODATAK_VRO, KOJI_MOD_FORME == ModForme.InsertMod ? kVRO_Sifra.Name : kVRO_Id.Name, false);
                                     }
                                 }
                                 catch { }
@@ -463,7 +463,7 @@ namespace POS
                                 {
                                     if (!LOCIRAJ_PODATAK_VRO_IZU.EpH_IsNullOrWhiteSpace())
                                     {
-                                        DGV_OZN_STV.EpH_Lociraj(LOCIRAJ_PODATAK_VRO_IZU.ToString(), KOJI_MOD_FORME == ModForme.InsertMod ? kSTV_Sifra_OrgJed.Name : kSTV_Id.Name, false);
+                                        DGV_OZN_STV.EpH_Lociraj(LOCIRAJ_PODATAK_VRO_IZU, KOJI_MOD_FORME == ModForme.InsertMod ? kSTV_Sifra_OrgJed.Name : kSTV_Id.Name, false);
                                     }
                                 }
                                 catch { }
@@ -489,7 +489,7 @@ namespace POS
                         case "sp_PageVrstaOznake":
                             // A new type starts with the code from VratiSifraMax(0), and that code
                             // cannot be edited. Lower priority always starts unchecked.
-                            tbSifra.SetObjectValue((tbSifra.VratiSifraMax(0) as object).AspToInt32());
+                            tbSifra.SetObjectValue(tbSifra.VratiSifraMax(0).AspToInt32());
                             tbSifra.EpH_BlockInput = true;
                             chkNiziPrioritet.Checked = false;
                             break;
@@ -1085,9 +1085,9 @@ namespace POS
                     // In insert mode a positive typed code is replaced by VratiSifraMax, which is
                     // called with that code as its argument. Zero or non-numeric input is left as
                     // typed. Validation is never cancelled here.
-                    if ((e.XObjectValue as object).AspToInt32() > 0)
+                    if (e.XObjectValue.AspToInt32() > 0)
                     {
-                        tbSifra.SetObjectValue((tbSifra.VratiSifraMax(((e.XObjectValue as object).AspToInt32())) as object).AspToInt32());
+                        tbSifra.SetObjectValue(tbSifra.VratiSifraMax(e.XObjectValue.AspToInt32()).AspToInt32());
                     }
                     e.Cancel = false;
                 }
@@ -1487,9 +1487,8 @@ namespace POS
                             epBrisanje1.PerformClick();
                             break;
                         case 6758:
-                            string temp_Poruka = GetTekstPoruke(8041) + "\n" + STV_266_ZA_MASOVNO_NAZIV + "?";
                             DA_LI_MASOVNO = true;
-                            epBrisanje1.TextPoruke = temp_Poruka;
+                            epBrisanje1.TextPoruke = GetTekstPoruke(8041) + "\n" + STV_266_ZA_MASOVNO_NAZIV + "?";
                             epBrisanje1.PerformClick();
                             break;
                     }
