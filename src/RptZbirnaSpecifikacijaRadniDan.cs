@@ -239,5 +239,5 @@ namespace POS
             
             }
         }
-    };
+    }
 }
